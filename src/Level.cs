@@ -305,6 +305,7 @@ public class Level:MonoBehaviour {
 			UserCar [i].transform.rotation=Quaternion.Euler(0, 270, 0);
 			
 		}
+		UserCar [PlayerPrefs.GetInt("MyCar")].gameObject.SetActive (true);
 		// Must run after the branches, because ShowPoints decrements pp. Any use of pp after this
 		// call sees the 0-based value.
 		ShowPoints ();
