@@ -11,7 +11,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-    static float screenWidth = 1032, screenHeight = 600;
+    static float screenWidth, screenHeight;
 
     public static void Main()
     {
@@ -26,6 +26,8 @@ public static class Program
     public static void Boot()
     {
         SceneManager.Reset();
+        screenWidth = 1032;
+        screenHeight = 600;
         SceneManager.scenes["ChooseLevel"] = BuildChooseLevel;
         SceneManager.scenes["Loading"] = () => Obj("Loading", null).AddComponent<Loading>();
         SceneManager.scenes["Level1"] = BuildLevel1;

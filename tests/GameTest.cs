@@ -17,6 +17,12 @@ public abstract class GameTest
     protected GameTest()
     {
         Console.SetOut(output);
+        Restart();
+    }
+
+    /// <summary>A fresh start of the game: the menu, with nothing saved.</summary>
+    protected static void Restart()
+    {
         RCC_MobileButtons.controller = 0;
         Program.Boot();
     }
@@ -47,6 +53,16 @@ public abstract class GameTest
         return text.Split('\n').Count(l => l.Contains(part));
     }
 
+    protected static T OnCamera<T>() where T : Component
+    {
+        return GameObject.Find("MainCamera").GetComponent<T>();
+    }
+
+    protected static GameObject Car()
+    {
+        return GameObject.FindGameObjectWithTag("Player");
+    }
+
     /// <summary>From the menu into the level, through the countdown.</summary>
     protected string Play(int place)
     {
@@ -56,7 +72,7 @@ public abstract class GameTest
     /// <summary>Collects every checkpoint of the level and stands still on the park point until it is won.</summary>
     protected string Win()
     {
-        int points = GameObject.Find("MainCamera").GetComponent<Level>().point_objs.Length - 1;
+        int points = OnCamera<Level>().point_objs.Length - 1;
         for (int i = 0; i < points; i++)
         {
             Run("trigger Particle");

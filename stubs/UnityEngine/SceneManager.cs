@@ -39,6 +39,7 @@ namespace UnityEngine.SceneManagement
             routines.Clear();
             PlayerPrefs.DeleteAll();
             Time.timeScale = 1;
+            loaded = null;
             pending = null;
         }
 
