@@ -195,7 +195,6 @@ namespace UnityEngine
         public override string name
         {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>() where T : Component
@@ -244,12 +243,9 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
+            // Set once, when the scene is built.
             set
             {
-                if (parentTransform != null)
-                {
-                    parentTransform.children.Remove(this);
-                }
                 parentTransform = value;
                 if (value != null)
                 {
