@@ -672,8 +672,8 @@ public class PlayArea : MonoBehaviour
 
 		Time.timeScale=1;				
 		int myLevel=PlayerPrefs.GetInt("ParkingPlace");
-		// The stored level is lowered by one before the Loading scene is opened.
-		PlayerPrefs.SetInt("ParkingPlace",(myLevel-1));			
+		// The place being played, kept in NextL at the start, is stored again before the Loading scene is opened.
+		PlayerPrefs.SetInt("ParkingPlace",NextL);			
 		
 		Application.LoadLevel("Loading");			
 	}

@@ -150,6 +150,10 @@ public class LevelTests : GameTest
         Win();
         Assert.Equal(25, Pref("ParkingPlace"));
         Assert.Equal(1, Pref("unlockLevel"));
+        Run("click PlayArea.RetryClick");
+        Assert.Equal(25, Pref("ParkingPlace"));
+        Assert.Contains("text HUD/targetTime: 02:04\n", Show());
+        Assert.Equal("car2", Car().name);
 
         Run("click PlayArea.HomeClick");
         Play(3);
