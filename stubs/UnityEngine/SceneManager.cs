@@ -37,7 +37,7 @@ namespace UnityEngine.SceneManagement
                 Object.Destroy(o);
             }
             routines.Clear();
-            PlayerPrefs.DeleteAll();
+            PlayerPrefs.values.Clear();
             Time.timeScale = 1;
             loaded = null;
             pending = null;

@@ -56,15 +56,7 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
+        public float width, height;
     }
 
     public static class Mathf
@@ -96,11 +88,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             values[key] = value;
-        }
-
-        public static void DeleteAll()
-        {
-            values.Clear();
         }
     }
 
