@@ -877,7 +877,7 @@ public class CarDriver : MonoBehaviour
                 xyz[5] = false;
                 xyz[15] = true;
             }
-            else if (other.gameObject.tag == "Level14")
+            else if (other.gameObject.tag == "Level141")
             {
                 xyz[5] = false;
                 xyz[15] = false;

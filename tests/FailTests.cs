@@ -23,6 +23,10 @@ public class FailTests : GameTest
         Play(11);
         Assert.DoesNotContain("animation crash", Run("ground air", "wait 11"));
         Assert.Contains("animation crash", Run("trigger Level11", "wait 10.1"));
+
+        Restart();
+        Play(14);
+        Assert.DoesNotContain("animation crash", Run("trigger Level14", "trigger Level141", "hit Ground", "ground air", "wait 11"));
     }
 
     [Fact]
