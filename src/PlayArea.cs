@@ -488,6 +488,9 @@ public class PlayArea : MonoBehaviour
 			GameObject SelectLevelSoundEffect= GameObject.Find("forSound");
 			BGSound BGM=SelectLevelSoundEffect.GetComponent<BGSound>();
 			BGM.BTEffect();
+			
+			Destroy(gameObject.GetComponent<AudioListener>());
+			SelectLevelSoundEffect.AddComponent<AudioListener>();
 		}
 		
 		// timeScale carries over to the next scene, so it is restored before the scene is loaded.
@@ -1052,6 +1055,9 @@ public class PlayArea : MonoBehaviour
 			BGSound BGM=FailedHomeClickSound.GetComponent<BGSound>();
 			
 			BGM.BTEffect();
+			
+			Destroy(gameObject.GetComponent<AudioListener>());
+			FailedHomeClickSound.AddComponent<AudioListener>();
 		}		
 		// rate=1 makes the "no" answer on the prompt continue to ChooseLevel.
 		if(PlayerPrefs.GetInt("RateUs") == 0 )

@@ -23,8 +23,9 @@ public class LeaveTests : GameTest
 
         Win();
         Run("click PlayArea.OptionsClick");
-        string select = Run("click PlayArea.selectlevelclick");
+        string select = Run("click PlayArea.selectlevelclick", "show");
         Assert.Contains("ad interstitial\nscene ChooseLevel\n", select);
+        Assert.Contains("listener forSound\n", select);
         Assert.Equal(1, Time.timeScale);
     }
 
@@ -41,7 +42,9 @@ public class LeaveTests : GameTest
 
         string home = Run("click PlayArea.failedhomeclick", "show");
         Assert.Contains("canvas HUD/ratealert\n", home);
-        Assert.Contains("scene ChooseLevel\n", Run("wait 5", "click PlayArea.ratenoclick"));
+        string menu = Run("wait 5", "click PlayArea.ratenoclick", "show");
+        Assert.Contains("scene ChooseLevel\n", menu);
+        Assert.Contains("listener forSound\n", menu);
         Assert.Equal(1, Time.timeScale);
 
         Play(1);
