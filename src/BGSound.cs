@@ -67,8 +67,8 @@ public class BGSound : MonoBehaviour {
 
     public void PlayAreaPlay()
     {
-        // Starting this again while it runs adds a second loop, so the sound would play twice per
-        // cycle.
+        // A loop already running is stopped first, so only one loop plays the sound each cycle.
+        StopCoroutine("PlayAreaSound123");
         StartCoroutine("PlayAreaSound123");
     }
 
